@@ -1,0 +1,196 @@
+namespace ValriVo.Tools;
+
+using System;
+using System.Collections;
+using System.Diagnostics;
+using Microsoft.FSharp.Core;
+
+[CompilationMapping(SourceConstructFlags.Module)]
+public static class Fable
+{
+    [RequireQualifiedAccess]
+    [CompilationMapping(SourceConstructFlags.Module)]
+    public static class FableModule
+    {
+        [Serializable]
+        [DebuggerDisplay("{__DebugDisplay(),nq}")]
+        [CompilationMapping(SourceConstructFlags.SumType)]
+        public sealed class Lang : IEquatable<Fable.FableModule.Lang>, IStructuralEquatable, IComparable<Fable.FableModule.Lang>, IComparable, IStructuralComparable
+        {
+            [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+            internal readonly int _tag;
+
+            [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+            internal static readonly Fable.FableModule.Lang _unique_JavaScript = new Fable.FableModule.Lang(
+                0);
+
+            [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+            internal static readonly Fable.FableModule.Lang _unique_TypeScript = new Fable.FableModule.Lang(
+                1);
+
+            [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+            internal static readonly Fable.FableModule.Lang _unique_Python = new Fable.FableModule.Lang(
+                2);
+
+            [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+            internal static readonly Fable.FableModule.Lang _unique_Rust = new Fable.FableModule.Lang(
+                3);
+
+            [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+            internal static readonly Fable.FableModule.Lang _unique_PHP = new Fable.FableModule.Lang(
+                4);
+
+            [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+            internal static readonly Fable.FableModule.Lang _unique_Dart = new Fable.FableModule.Lang(
+                5);
+
+            [CompilationMapping(SourceConstructFlags.UnionCase, 0)]
+            public static Fable.FableModule.Lang JavaScript
+            {
+                get
+                {
+                    return Fable.FableModule.Lang._unique_JavaScript;
+                }
+            }
+
+            public bool IsJavaScript => this.Tag == 0;
+
+            [CompilationMapping(SourceConstructFlags.UnionCase, 1)]
+            public static Fable.FableModule.Lang TypeScript => Fable.FableModule.Lang._unique_TypeScript;
+
+            public bool IsTypeScript => this.Tag == 1;
+
+            [CompilationMapping(SourceConstructFlags.UnionCase, 2)]
+            public static Fable.FableModule.Lang Python => Fable.FableModule.Lang._unique_Python;
+
+            public bool IsPython => this.Tag == 2;
+
+            [CompilationMapping(SourceConstructFlags.UnionCase, 3)]
+            public static Fable.FableModule.Lang Rust => Fable.FableModule.Lang._unique_Rust;
+
+            public bool IsRust => this.Tag == 3;
+
+            [CompilationMapping(SourceConstructFlags.UnionCase, 4)]
+            public static Fable.FableModule.Lang PHP => Fable.FableModule.Lang._unique_PHP;
+
+            public bool IsPHP => this.Tag == 4;
+
+            [CompilationMapping(SourceConstructFlags.UnionCase, 5)]
+            public static Fable.FableModule.Lang Dart => Fable.FableModule.Lang._unique_Dart;
+
+            public bool IsDart => this.Tag == 5;
+
+            public int Tag => this._tag;
+
+            internal Lang(int _tag)
+            {
+                this._tag = _tag;
+            }
+
+            [System.Runtime.CompilerServices.SpecialName]
+            internal object __DebugDisplay() =>
+                ExtraTopLevelOperators.PrintFormatToString(
+                    new PrintfFormat<FSharpFunc<Fable.FableModule.Lang, string>, Unit, string, string, string>(
+                        "%+0.8A")).Invoke(this);
+
+            public override string ToString() =>
+                ExtraTopLevelOperators.PrintFormatToString(
+                    new PrintfFormat<FSharpFunc<Fable.FableModule.Lang, string>, Unit, string, string,
+                        Fable.FableModule.Lang>("%+A")).Invoke(this);
+
+            public int CompareTo(Fable.FableModule.Lang obj)
+            {
+                if (this == null)
+                {
+                    return obj == null ? 0 : -1;
+                }
+
+                if (obj == null)
+                {
+                    return 1;
+                }
+
+                int _tag1 = this._tag;
+                int _tag2 = obj._tag;
+                return _tag1 == _tag2 ? 0 : _tag1 - _tag2;
+            }
+
+            public int CompareTo(object obj) => this.CompareTo((Fable.FableModule.Lang)obj);
+
+            public int CompareTo(
+                object obj,
+                System.Collections.IComparer comp)
+            {
+                Fable.FableModule.Lang langService = (Fable.FableModule.Lang)obj;
+                if (this == null)
+                {
+                    return (Fable.FableModule.Lang)obj != null ? -1 : 0;
+                }
+
+                if ((Fable.FableModule.Lang)obj == null)
+                {
+                    return 1;
+                }
+
+                int _tag1 = this._tag;
+                int _tag2 = langService._tag;
+                return _tag1 == _tag2 ? 0 : _tag1 - _tag2;
+            }
+
+            public int GetHashCode(
+                System.Collections.IEqualityComparer comp)
+            {
+                return !(this == null) ? this._tag : 0;
+            }
+
+            public sealed override int GetHashCode() =>
+                this.GetHashCode(LanguagePrimitives.GenericEqualityComparer);
+
+            public bool Equals(Fable.FableModule.Lang obj, System.Collections.IEqualityComparer comp)
+            {
+                if (this == null)
+                {
+                    return !(obj != null);
+                }
+
+                if (obj == null)
+                {
+                    return false;
+                }
+
+                int _tag1 = this._tag;
+                int _tag2 = obj._tag;
+                return _tag1 == _tag2;
+            }
+
+            public bool Equals(object obj, System.Collections.IEqualityComparer comp)
+            {
+                Fable.FableModule.Lang other = obj as Fable.FableModule.Lang;
+                return other != null && this.Equals(other, comp);
+            }
+
+            public bool Equals(Fable.FableModule.Lang obj)
+            {
+                if (this == null)
+                {
+                    return obj == null;
+                }
+
+                if (obj == null)
+                {
+                    return false;
+                }
+
+                int _tag1 = this._tag;
+                int _tag2 = obj._tag;
+                return _tag1 == _tag2;
+            }
+
+            public sealed override bool Equals(object obj)
+            {
+                Fable.FableModule.Lang other = obj as Fable.FableModule.Lang;
+                return other != null && this.Equals(other);
+            }
+        }
+    }
+}
