@@ -17,6 +17,16 @@ public static class Fable
         [CompilationMapping(SourceConstructFlags.SumType)]
         public sealed class Lang : IEquatable<Fable.FableModule.Lang>, IStructuralEquatable, IComparable<Fable.FableModule.Lang>, IComparable, IStructuralComparable
         {
+            public static class Tags
+            {
+                public const int JavaScript = 0;
+                public const int TypeScript = 1;
+                public const int Python = 2;
+                public const int Rust = 3;
+                public const int PHP = 4;
+                public const int Dart = 5;
+            }
+
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
             internal readonly int _tag;
 
