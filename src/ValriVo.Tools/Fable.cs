@@ -131,19 +131,19 @@ public static class Fable
                 object obj,
                 System.Collections.IComparer comp)
             {
-                Fable.FableModule.Lang langService = (Fable.FableModule.Lang)obj;
+                Fable.FableModule.Lang other = (Fable.FableModule.Lang)obj;
                 if (this == null)
                 {
-                    return (Fable.FableModule.Lang)obj != null ? -1 : 0;
+                    return other != null ? -1 : 0;
                 }
 
-                if ((Fable.FableModule.Lang)obj == null)
+                if (other == null)
                 {
                     return 1;
                 }
 
                 int _tag1 = this._tag;
-                int _tag2 = langService._tag;
+                int _tag2 = other._tag;
                 return _tag1 == _tag2 ? 0 : _tag1 - _tag2;
             }
 
