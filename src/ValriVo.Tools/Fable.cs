@@ -120,9 +120,7 @@ public static class Fable
                     return 1;
                 }
 
-                int _tag1 = this._tag;
-                int _tag2 = obj._tag;
-                return _tag1 == _tag2 ? 0 : _tag1 - _tag2;
+                return this._tag == obj._tag ? 0 : this._tag - obj._tag;
             }
 
             public int CompareTo(object obj) => this.CompareTo((Fable.FableModule.Lang)obj);
@@ -142,9 +140,7 @@ public static class Fable
                     return 1;
                 }
 
-                int _tag1 = this._tag;
-                int _tag2 = other._tag;
-                return _tag1 == _tag2 ? 0 : _tag1 - _tag2;
+                return this._tag == other._tag ? 0 : this._tag - other._tag;
             }
 
             public int GetHashCode(
@@ -168,9 +164,7 @@ public static class Fable
                     return false;
                 }
 
-                int _tag1 = this._tag;
-                int _tag2 = obj._tag;
-                return _tag1 == _tag2;
+                return this._tag == obj._tag;
             }
 
             public bool Equals(object obj, System.Collections.IEqualityComparer comp)
@@ -191,9 +185,7 @@ public static class Fable
                     return false;
                 }
 
-                int _tag1 = this._tag;
-                int _tag2 = obj._tag;
-                return _tag1 == _tag2;
+                return this._tag == obj._tag;
             }
 
             public sealed override bool Equals(object obj)
