@@ -32,27 +32,27 @@ public static class Fable
 
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
             internal static readonly Fable.FableModule.Lang _unique_JavaScript = new Fable.FableModule.Lang(
-                0);
+                Tags.JavaScript);
 
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
             internal static readonly Fable.FableModule.Lang _unique_TypeScript = new Fable.FableModule.Lang(
-                1);
+                Tags.TypeScript);
 
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
             internal static readonly Fable.FableModule.Lang _unique_Python = new Fable.FableModule.Lang(
-                2);
+                Tags.Python);
 
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
             internal static readonly Fable.FableModule.Lang _unique_Rust = new Fable.FableModule.Lang(
-                3);
+                Tags.Rust);
 
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
             internal static readonly Fable.FableModule.Lang _unique_PHP = new Fable.FableModule.Lang(
-                4);
+                Tags.PHP);
 
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
             internal static readonly Fable.FableModule.Lang _unique_Dart = new Fable.FableModule.Lang(
-                5);
+                Tags.Dart);
 
             [CompilationMapping(SourceConstructFlags.UnionCase, 0)]
             public static Fable.FableModule.Lang JavaScript
@@ -63,32 +63,32 @@ public static class Fable
                 }
             }
 
-            public bool IsJavaScript => this.Tag == 0;
+            public bool IsJavaScript => this.Tag == Tags.JavaScript;
 
             [CompilationMapping(SourceConstructFlags.UnionCase, 1)]
             public static Fable.FableModule.Lang TypeScript => Fable.FableModule.Lang._unique_TypeScript;
 
-            public bool IsTypeScript => this.Tag == 1;
+            public bool IsTypeScript => this.Tag == Tags.TypeScript;
 
             [CompilationMapping(SourceConstructFlags.UnionCase, 2)]
             public static Fable.FableModule.Lang Python => Fable.FableModule.Lang._unique_Python;
 
-            public bool IsPython => this.Tag == 2;
+            public bool IsPython => this.Tag == Tags.Python;
 
             [CompilationMapping(SourceConstructFlags.UnionCase, 3)]
             public static Fable.FableModule.Lang Rust => Fable.FableModule.Lang._unique_Rust;
 
-            public bool IsRust => this.Tag == 3;
+            public bool IsRust => this.Tag == Tags.Rust;
 
             [CompilationMapping(SourceConstructFlags.UnionCase, 4)]
             public static Fable.FableModule.Lang PHP => Fable.FableModule.Lang._unique_PHP;
 
-            public bool IsPHP => this.Tag == 4;
+            public bool IsPHP => this.Tag == Tags.PHP;
 
             [CompilationMapping(SourceConstructFlags.UnionCase, 5)]
             public static Fable.FableModule.Lang Dart => Fable.FableModule.Lang._unique_Dart;
 
-            public bool IsDart => this.Tag == 5;
+            public bool IsDart => this.Tag == Tags.Dart;
 
             public int Tag => this._tag;
 
