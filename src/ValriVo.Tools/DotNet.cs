@@ -88,9 +88,9 @@ namespace ValriVo.Tools
             {
                 if (this is Custom custom)
                 {
-                    int hash = 2;
+                    int tag = 2;
                     int itemHash = custom.Item == null ? 0 : custom.Item.GetHashCode();
-                    return -1640531527 + (itemHash + ((hash << 6) + (hash >> 2)));
+                    return -1640531527 + (itemHash + ((tag << 6) + (tag >> 2)));
                 }
                 return Tag;
             }
